@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+namespace Boomlagoon.JSON
+{
+    public enum JSONValueType
+    {
+        String,
+        Number,
+        Object,
+        Array,
+        Boolean,
+        Null
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Pages.Drawing
+{
+    public enum GameMode
+    {
+        Drawing, Erasing, None
+    }
+
+    public enum GameFigure
+    {
+        SmallLeftTopSector, SmallRightTopSector,
+        SmallRightBotSector, SmallLeftBotSector,
+        
+        SmallLeftTopTriangle, SmallRightTopTriangle,
+        SmallRightBotTriangle, SmallLeftBotTriangle,
+
+        SmallSquare,
+
+        None
+    }
+
+    public enum GameTheme
+    {
+        Aircraft, Animals, Birds, Desserts, Food, Kitchen, Plants, Ships,
+        Transport, Underwater
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Pages.Drawing
+{
+    public class ColorButtonSet : MonoBehaviour
+    {
+        public Assets.Scripts.Pages.Drawing.ControllButtons.ColorButton[] ColorButtons;
+
+        public void OnColorChanged(GameColor newColor)
+        {
+            foreach (var colorButton in ColorButtons)
+            {
+                colorButton.OnColorChanged(newColor);
+            }
+        }
+
+        public void OnModeChanged()
+        {
+            foreach (var colorButton in ColorButtons)
+            {
+                colorButton.OnGameModeChanged();
+            }
+        }
+    }
+}
