@@ -3,6 +3,11 @@ using System;
 
 namespace Assets.Scripts.Localizer
 {
+	public enum SerializeType
+	{
+		Boolean, Color, Curve, Enum, Float, Int, Object, String, Vector2, Vector3, Vector4
+	}
+
 	[Serializable]
 	public class SerializableValue
 	{

@@ -1,5 +1,5 @@
 using System;
-using Application;
+using static Assets.Scripts.Application;
 using Assets.FenvilorLib.Unity3D.Pages;
 using Assets.Scripts.Pages.Drawing;
 using UnityEngine;

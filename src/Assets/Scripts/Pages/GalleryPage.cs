@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Application;
+using static Assets.Scripts.Application;
 using Assets.FenvilorLib.Unity3D.Layout;
 using Assets.FenvilorLib.Unity3D.Pages;
 using Assets.FenvilorLib.Unity3D.Strip;

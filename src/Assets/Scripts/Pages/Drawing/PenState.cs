@@ -20,6 +20,11 @@ namespace Assets.Scripts.Pages.Drawing
         None
     }
 
+    public enum GameColor
+    {
+        White, Red, Orange, Yellow, Green, Blue, Purple, Black, None
+    }
+
     public enum GameTheme
     {
         Aircraft, Animals, Birds, Desserts, Food, Kitchen, Plants, Ships,

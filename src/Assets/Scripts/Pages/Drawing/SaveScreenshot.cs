@@ -2,7 +2,7 @@
 
 using System;
 using System.IO;
-using Application;
+using static Assets.Scripts.Application;
 using UnityEngine;
 
 #endregion
@@ -78,6 +78,7 @@ namespace Assets.Scripts.Pages.Drawing
 			File.WriteAllBytes(filename, bytes);
 			var folderInfo = new DirectoryInfo(_capturePath);
 			FileInfo[] bmpInfo = folderInfo.GetFiles(@"*" + ImageExtension);
+			Array.Sort(bmpInfo, (a, b) => string.CompareOrdinal(a.Name, b.Name));
 			int fileCount = bmpInfo.Length;
 			for (int i = 0; i < fileCount - ScreenshotsLimit; i++)
 			{

@@ -1,0 +1,7 @@
+namespace Assets.FenvilorLib.Unity3D.Input
+{
+    public enum PointerActionEnum
+    {
+        Down, Move, Up
+    }
+}

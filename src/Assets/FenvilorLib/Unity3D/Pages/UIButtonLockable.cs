@@ -1,0 +1,6 @@
+namespace Assets.FenvilorLib.Unity3D.Pages
+{
+    public class UIButtonLockable : UIButtonSimple
+    {
+    }
+}

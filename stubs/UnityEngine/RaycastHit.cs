@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine's RaycastHit.
+namespace UnityEngine
+{
+    public struct RaycastHit
+    {
+        public BoxCollider collider;
+    }
+}
