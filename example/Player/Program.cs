@@ -104,7 +104,7 @@ namespace Player
             {
                 var sprite = widget as UISprite;
                 var texture = (widget as UITexture)?.mainTexture;
-                var image = sprite != null ? (sprite.atlas?.name ?? "-") + "/" + sprite.spriteName : "texture " + (texture?.name ?? (texture == null ? "none" : "-"));
+                var image = sprite != null ? (sprite.atlas?.name ?? "-") + "/" + sprite.spriteName : "texture " + (texture == null ? "none" : texture.name ?? "-");
                 var scale = widget.transform.lossyScale;
                 var at = Camera.main.WorldToScreenPoint(widget.transform.position);
                 screen.AppendFormat(CultureInfo.InvariantCulture, "{0} {1} {2}x{3} at ({4:0.#}, {5:0.#})\n", widget.name, image, widget.width * scale.x, widget.height * scale.y, at.x, at.y);

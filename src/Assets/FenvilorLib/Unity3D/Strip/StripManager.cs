@@ -5,9 +5,10 @@ namespace Assets.FenvilorLib.Unity3D.Strip
 {
     public class StripManager : MonoBehaviour
     {
+        private const float ItemSpacing = 200;
+
         public List<StripItem> Items = new List<StripItem>();
         public float ScaleCoeffForDrag = 1;
-        public float ItemSpacing = 200;
 
         public void AddNewItem(StripItem item)
         {
