@@ -1,11 +1,7 @@
-// Stand-in for the Unity engine's Color.
+// Stand-in for the Unity engine's Color, which the scripts only hold.
 namespace UnityEngine
 {
     public struct Color
     {
-        public float r;
-        public float g;
-        public float b;
-        public float a;
     }
 }

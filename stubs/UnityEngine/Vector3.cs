@@ -53,11 +53,6 @@ namespace UnityEngine
             return (x, y, z).GetHashCode();
         }
 
-        public override string ToString()
-        {
-            return string.Format("({0:0.#}, {1:0.#}, {2:0.#})", x, y, z);
-        }
-
         public static float Distance(Vector3 a, Vector3 b)
         {
             var d = a - b;
