@@ -36,6 +36,9 @@ namespace Tests
             Run("open drawing 0", "tap 640 480", "click ButtonDone", "click ButtonConfirmYes", "wait 2");
             Assert.Contains("thumb_bg_light", Shown("Thumb_0"));
             Assert.NotNull(Shown("ButtonDelete"));
+            Directory.Delete(CapturePath, true);
+            Run("open buy", "open gallery");
+            Assert.Null(Shown("Thumb_0"));
         }
 
         [Theory]

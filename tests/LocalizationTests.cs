@@ -28,11 +28,13 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("de-DE", "de")]
-        [InlineData("zh-TW", "cht")]
-        [InlineData("sw-KE", "en")]
-        public void LanguageExtension(string culture, string extension)
+        [InlineData("de-DE", RuntimePlatform.Android, "de")]
+        [InlineData("zh-TW", RuntimePlatform.Android, "cht")]
+        [InlineData("zh-TW", RuntimePlatform.LinuxPlayer, "chs")]
+        [InlineData("sw-KE", RuntimePlatform.Android, "en")]
+        public void LanguageExtension(string culture, RuntimePlatform platform, string extension)
         {
+            UnityEngine.Application.platform = platform;
             Start(culture);
             Assert.Equal(extension, LocalizationManager.GetCurrentLanguageExtension());
         }

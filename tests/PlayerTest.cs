@@ -65,6 +65,7 @@ namespace Tests
             UnityEngine.Application.quitting -= OnQuit;
             Engine.Clear();
             CultureInfo.CurrentUICulture = _culture;
+            UnityEngine.Application.platform = RuntimePlatform.Android;
             Screen.width = 1280;
             Screen.height = 960;
             if (Directory.Exists(DataPath))

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine's Application: the data folder (settable), the system language from the machine's
-// UI culture, OpenURL (printed: no browser or store here) and Quit (raises quitting, on which the host ends).
+// Stand-in for the Unity engine's Application: the data folder and the platform (settable; the Player is an Android
+// device), the system language from the machine's UI culture, OpenURL (printed: no browser or store here) and Quit
+// (raises quitting, on which the host ends).
 using System;
 using System.Globalization;
 using System.IO;
@@ -10,6 +11,7 @@ namespace UnityEngine
     {
         public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Program");
         public static string identifier = "Program";
+        public static RuntimePlatform platform = RuntimePlatform.Android;
 
         public static event Action quitting;
 

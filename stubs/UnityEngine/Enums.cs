@@ -16,6 +16,11 @@ namespace UnityEngine
         RGBA32 = 4
     }
 
+    public enum RuntimePlatform
+    {
+        Android, LinuxPlayer
+    }
+
     public enum SystemLanguage
     {
         Chinese, English, French, German, Hebrew, Italian, Japanese, Korean, Portuguese, Russian, Spanish, Unknown

@@ -25,17 +25,20 @@ namespace Assets.Scripts.Localization
             var lang = LanguageMapping.ContainsKey(UnityEngine.Application.systemLanguage) ? LanguageMapping[UnityEngine.Application.systemLanguage] : null;
 
             //special case for Traditional Chinese
-            using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            if (UnityEngine.Application.platform == RuntimePlatform.Android)
             {
-                var activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-                var resources = activity.Call<AndroidJavaObject>("getResources");
-                var configure = resources.Call<AndroidJavaObject>("getConfiguration");
-                var locale = configure.Get<AndroidJavaObject>("locale");
+                using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                {
+                    var activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+                    var resources = activity.Call<AndroidJavaObject>("getResources");
+                    var configure = resources.Call<AndroidJavaObject>("getConfiguration");
+                    var locale = configure.Get<AndroidJavaObject>("locale");
 
-                string value = locale.Call<string>("toString");
+                    string value = locale.Call<string>("toString");
 
-                if (value == "zh_TW")
-                    return "cht";
+                    if (value == "zh_TW")
+                        return "cht";
+                }
             }
 
             if (string.IsNullOrEmpty(lang))

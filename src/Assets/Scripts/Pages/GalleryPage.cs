@@ -114,7 +114,7 @@ namespace Assets.Scripts.Pages
 		{
 			foreach (GalleryThumbs thumb in _thumbs)
 			{
-				Destroy(thumb);
+				Destroy(thumb.gameObject);
 			}
 
 			_thumbs.Clear();
