@@ -155,7 +155,7 @@ namespace Assets.Scripts.Pages
 				texture.LoadImage(bytes);
 				thumbObject.ThumbImage.mainTexture = texture;
 				thumbIndex++;
-				StripManager.AddNewItem(thumbObject.GetComponent<Assets.FenvilorLib.Unity3D.Strip.StripItem>());
+				StripManager.AddNewItem(thumbObject.GetComponent<StripItem>());
 			}
 			StripManager.Redraw();
 		}

@@ -1,10 +1,11 @@
+using Assets.Scripts.Pages.Drawing.ControllButtons;
 using UnityEngine;
 
 namespace Assets.Scripts.Pages.Drawing
 {
     public class ColorButtonSet : MonoBehaviour
     {
-        public Assets.Scripts.Pages.Drawing.ControllButtons.ColorButton[] ColorButtons;
+        public ColorButton[] ColorButtons;
 
         public void OnColorChanged(GameColor newColor)
         {
