@@ -35,7 +35,7 @@ namespace Assets.Scripts.Pages
 	    {
 			if (AppMediaPlayer.EnableBackgroundMusic)
 			{
-                AppMediaPlayer.PlaySound("menu_activity_bg_sound", true, true);
+                AppMediaPlayer.PlaySound(MediaPlayer.MenuModeSound, true, true);
             }
             base.OnNavigatedFrom();
 			
@@ -53,7 +53,7 @@ namespace Assets.Scripts.Pages
             
 			if (AppMediaPlayer.EnableBackgroundMusic)
 			{
-                AppMediaPlayer.PlaySound("main_activity_bg_sound", true, true);
+                AppMediaPlayer.PlaySound(MediaPlayer.MainMenuSound, true, true);
             }
             DrawingPageController.OnFigureChanged(GameFigure.SmallSquare);
 
