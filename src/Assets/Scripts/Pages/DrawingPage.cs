@@ -19,8 +19,7 @@ namespace Assets.Scripts.Pages
 			int level = AppOptions.CurrentTaskNumber();
 			String imageName = String.Format("task_{0}_{1}", theme.ToString().ToLower(), level);
 			String paths = String.Format("Graphics/Tasks/{0}/", theme.ToString().ToLower());
-			var texture2D = Resources.Load(paths + imageName) as Texture2D;
-			return texture2D;
+			return Resources.Load(paths + imageName) as Texture2D;
 		}
 
 	    protected override void Update()
