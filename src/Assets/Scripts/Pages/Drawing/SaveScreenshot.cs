@@ -77,12 +77,12 @@ namespace Assets.Scripts.Pages.Drawing
 			}
 			File.WriteAllBytes(filename, bytes);
 			var folderInfo = new DirectoryInfo(_capturePath);
-			FileInfo[] bmpInfo = folderInfo.GetFiles(@"*" + ImageExtension);
-			Array.Sort(bmpInfo, (a, b) => string.CompareOrdinal(a.Name, b.Name));
-			int fileCount = bmpInfo.Length;
+			FileInfo[] screenshots = folderInfo.GetFiles(@"*" + ImageExtension);
+			Array.Sort(screenshots, (a, b) => string.CompareOrdinal(a.Name, b.Name));
+			int fileCount = screenshots.Length;
 			for (int i = 0; i < fileCount - ScreenshotsLimit; i++)
 			{
-				bmpInfo[i].Delete();
+				screenshots[i].Delete();
 			}
 		}
 
