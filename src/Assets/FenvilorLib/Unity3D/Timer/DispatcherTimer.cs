@@ -16,7 +16,7 @@ namespace Assets.FenvilorLib.Unity3D.Timer
         public void Begin()
         {
             _running = true;
-            _nextTick = UnityEngine.Time.time + (float)Interval.TotalSeconds;
+            _nextTick = Time.time + (float)Interval.TotalSeconds;
         }
 
         public void Stop()
@@ -26,7 +26,7 @@ namespace Assets.FenvilorLib.Unity3D.Timer
 
         private void Update()
         {
-            if (!_running || UnityEngine.Time.time < _nextTick)
+            if (!_running || Time.time < _nextTick)
             {
                 return;
             }
